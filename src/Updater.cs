@@ -497,7 +497,7 @@ namespace VelriVia
                 //Write data from stream
                 using (FileStream file = new FileStream(String.Format("{0}\\{1}", workingFolder, fileName), FileMode.Create))
                 {
-                    byte[] buffer = new byte[2048];
+                    byte[] buffer = new byte[Constants.bufferLength];
                     int bytesReaded = responseData.Read(buffer, 0, buffer.Length);
                     while (bytesReaded > 0)
                     {
@@ -535,7 +535,7 @@ namespace VelriVia
             StringBuilder folderBuilder = new StringBuilder();
 
             //Manufacture working folder data
-            string[] paths = args[0].Split('\\');
+            string[] paths = args[0].Split('\\', '/');
             for (int i = 0; i < paths.Length - 1; i++)
             {
                 folderBuilder.AppendFormat("{0}\\", paths[i]);
@@ -550,13 +550,13 @@ namespace VelriVia
                 string[] args = Environment.GetCommandLineArgs();
                 workingFolder = GetWorkingFolder(args);
 
-                tempDir = String.Format("{0}\\{1}", workingFolder, "tempAtchive");
+                tempDir = String.Format("{0}\\{1}", workingFolder, Constants.tempFolder);
 
-                string ftp = GetArgument(args, "-f");
-                string user = GetArgument(args, "-u");
-                string pass = GetArgument(args, "-p");
-                string sPath = GetArgument(args, "-s");
-                string lang = GetArgument(args, "-l");
+                string ftp = GetArgument(args, Constants.FtpToken);
+                string user = GetArgument(args, Constants.UserToken);
+                string pass = GetArgument(args, Constants.PassToken);
+                string sPath = GetArgument(args, Constants.SourcePathToken);
+                string lang = GetArgument(args, Constants.LangToken);
 
 
                 SettingsData data = new SettingsData(ftp, user, pass, sPath, workingFolder, lang);
@@ -728,7 +728,7 @@ namespace VelriVia
 
         private void LogMessage(Exception ex)
         {
-            FileStream fs = new FileStream("errorlog.txt",FileMode.Append);
+            FileStream fs = new FileStream(Constants.errorlogFilename,FileMode.Append);
             using (StreamWriter sw = new StreamWriter(fs))
             {
                 sw.WriteLine(String.Format(CultureInfo.InvariantCulture, "NEW ENTRY: {0}", DateTime.Now));
