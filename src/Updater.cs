@@ -281,6 +281,9 @@ namespace VelriVia
                     fileNames.Add(value);
                 }
 
+                reader.Close();
+                response.Close();
+
                 return fileNames;
             }
             catch (Exception ex)
@@ -395,11 +398,7 @@ namespace VelriVia
                     string path = String.Format("{0}\\{1}", tempDir, file.Name);
                     string destination = String.Format("{0}\\{1}", workingFolder, file.Name);
 
-                    //Exist for faster recovery , no need to return old broken file
-                    if (file.Name != faultFile)
-                    {
-                        File.Copy(path, destination, true);
-                    }
+                    File.Copy(path, destination, true);
 
                     current++;
                 }
@@ -495,6 +494,8 @@ namespace VelriVia
                 Stream responseData = response.GetResponseStream();
 
                 //Write data from stream
+                using (response)
+                using (responseData)
                 using (FileStream file = new FileStream(String.Format("{0}\\{1}", workingFolder, fileName), FileMode.Create))
                 {
                     byte[] buffer = new byte[Constants.bufferLength];
@@ -505,9 +506,6 @@ namespace VelriVia
                         bytesReaded = responseData.Read(buffer, 0, buffer.Length);
                     }
                 }
-
-                responseData.Close();
-                response.Close();
             }
             catch(Exception ex)
             {

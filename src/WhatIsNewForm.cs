@@ -83,7 +83,7 @@ namespace VelriVia
 
         private void WhatIsNewForm_Load(object sender, EventArgs e)
         {
-            FileStream file = File.Open(_filename, FileMode.Open);
+            FileStream file = File.Open(_filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             StreamReader reader = new StreamReader(file, Encoding.Default);
             txt_new.Text = reader.ReadToEnd();
             reader.Close();
