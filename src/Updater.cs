@@ -557,9 +557,7 @@ namespace VelriVia
                 string lang = GetArgument(args, Constants.LangToken);
 
 
-                SettingsData data = new SettingsData(ftp, user, pass, sPath, workingFolder, lang);
-
-                return data;
+                return new SettingsData(ftp, user, pass, sPath, workingFolder, lang);
 
             }
             catch (Exception ex)
