@@ -617,9 +617,9 @@ namespace VelriVia
 
         private void UpdateProgressBar(int curent, int total, bool marquee = false)
         {
-            float onePercent = (float)curent / (float)total;
+            float fraction = (float)curent / total;
 
-            int percent = (int)((onePercent) * 100f);
+            int percent = (int)(fraction * 100f);
 
             //Just for safety measures
             if(percent > 100)
